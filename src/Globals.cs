@@ -93,13 +93,10 @@ namespace Events
 
         public static bool LinkExists(string DirectoryPath, string LinkPathName)
         {
-            // Relevent directory
-            DirectoryInfo srcDir = new DirectoryInfo(DirectoryPath);
-
             // Create link file name by getting filename in LinkPathName, 
             // and append '.lnk' to it.
             FileInfo srcInfo = new FileInfo(LinkPathName);
-            String linkPath = srcDir.FullName + "\\" + srcInfo.Name + ".lnk";
+            String linkPath = Path.Combine(DirectoryPath, srcInfo.Name + ".lnk");
             FileInfo linkInfo = new FileInfo(linkPath);
 
             return linkInfo.Exists;
@@ -127,13 +124,10 @@ namespace Events
         public static void UpdateLink(string DirectoryPath, string TargetPathName, string args,
                                             int iconNo, string LinkPathName, bool Create)
         {
-            // Relevent directory
-            DirectoryInfo srcDir = new DirectoryInfo(DirectoryPath);
-
             // Create link file name by getting filename in LinkPathName, 
             // and append '.lnk' to it.
             FileInfo srcInfo = new FileInfo(LinkPathName);
-            String linkPath = srcDir.FullName + "\\" + srcInfo.Name + ".lnk";
+            String linkPath = Path.Combine(DirectoryPath, srcInfo.Name + ".lnk");
             FileInfo linkInfo = new FileInfo(linkPath);
 
             if (Create)
