@@ -528,6 +528,7 @@ namespace Events
             this.SaveAsToolbarButton.Tag = "Save current databse with a new name";
             this.SaveAsToolbarButton.ToolTipText = "Save Database As";
             this.SaveAsToolbarButton.MouseLeave += new System.EventHandler(this.control_MouseLeave);
+            this.SaveAsToolbarButton.Click += new System.EventHandler(this.SaveFileAs);
             this.SaveAsToolbarButton.MouseHover += new System.EventHandler(this.control_MouseHover);
             // 
             // toolStripSeparator1

@@ -535,6 +535,19 @@ namespace Events
 
         private void ExportFile(object sender, EventArgs e)
         {
+            SaveFileDialog fileExportDlg = new SaveFileDialog();
+            fileExportDlg.InitialDirectory = workDir;
+            fileExportDlg.Filter = "Text Files (*.txt)|*.txt|All Files (*.*)|*.*";
+            if (DialogResult.OK == fileExportDlg.ShowDialog(this))
+            {
+                using (StreamWriter writer = new StreamWriter(fileExportDlg.FileName))
+                {
+                    foreach (ListViewItem item in listEvents.Items)
+                    {
+                        writer.WriteLine(item.Tag.ToString());
+                    }
+                }
+            }
         }
 
         private void ExitApp(object sender, EventArgs e)
@@ -649,6 +662,14 @@ namespace Events
 
         private void HelpContents(object sender, EventArgs e)
         {
+            String message = "Events reminds you of birthdays and other events.\n";
+            message += "The events are kept in an XML file (see the File menu); each one warns you\n";
+            message += "a number of days before and after its date, every year if it is perpetual.\n\n";
+            message += "Event > New, Edit and Delete change the list of events.\n";
+            message += "Tools > Check Events shows a notice for each event due soon, today or just missed.\n";
+            message += "Tools > Check at Startup makes Events check them each time you log on\n";
+            message += "(it starts 'Events.exe /check').";
+            MessageBox.Show(message, "Events", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void CheckForUpdates(object sender, EventArgs e)

@@ -80,6 +80,32 @@ namespace Events.Tests
         }
 
         /// <summary>
+        /// Once a file dialog shows, types the path as its file name and clicks the button.
+        /// </summary>
+        public static void OnFileDialog(string path, string button)
+        {
+            OnModal("DialogForm", delegate (Form dlg)
+            {
+                foreach (Control c in dlg.Controls)
+                {
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                    {
+                        c.Text = path;
+                    }
+                }
+                Click(dlg, button);
+            });
+        }
+
+        /// <summary>
+        /// Raises an event of a control through its protected On... method, as a user's action does.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>
         /// Clicks the button whose text, without its '&amp;', is given.
         /// </summary>
         public static void Click(Form form, string text)

@@ -47,6 +47,26 @@ namespace Events.Tests
         }
 
         [Fact]
+        public void HelpContentsShowsTheHelp()
+        {
+            Helpers.SetEventsFile();
+            using (MainFrm frm = Helpers.OpenMainWindow())
+            {
+                string title = "", text = "";
+                Helpers.OnModal("MessageBoxForm", delegate (Form box)
+                {
+                    title = box.Text;
+                    text = Helpers.Field<string>(box, "msgbox_text");
+                    Helpers.Click(box, "OK");
+                });
+                Helpers.Field<ToolStripMenuItem>(frm, "HelpContentsMenuItem").PerformClick();
+                Assert.Equal("Events", title);
+                Assert.Contains("Tools > Check Events", text);
+                Assert.Contains("/check", text);
+            }
+        }
+
+        [Fact]
         public void CheckAtStartupCreatesThenRemovesTheShortcut()
         {
             Helpers.SetEventsFile();

@@ -261,11 +261,11 @@ namespace Events
       // Open and verify Xml file - main work is done at GetEventRecords()
       XmlDocument db = new XmlDocument();
       db.XmlResolver = null;
-      db.Load(filePath);
 
       XmlNode dbTable;
       try
       {
+        db.Load(filePath);
         dbTable = db.FirstChild;
         do
         {
