@@ -868,7 +868,7 @@ namespace Events
                 cbAnniversary.Enabled = false;
             }
             bool controlsValid = ValidateControls();
-            EventRecord rec = new EventRecord();
+            EventRecord rec = new EventRecord(currentRecord);
             if (controlsValid)
             {
                 if (DialogToCurrent(ref rec))

@@ -87,14 +87,20 @@ namespace Events
                 if (!bFlatFileOK)
                 {
                     // update configuration db
-                    conf.DbFileName = oldWorkFile;
-                    conf.WorkDir = oldWorkDir;
+                    int posn = sInitialEventTable.LastIndexOf('\\');
+                    conf.DbFileName = sInitialEventTable.Substring(posn + 1);
+                    conf.WorkDir = sInitialEventTable.Substring(0, posn + 1);
                     conf.Save();
                 }
 
+                bool bDismissed = false;
                 foreach (EventRecord rec in evTable)
                 {
-                    rec.Notify();
+                    bDismissed |= rec.Notify();
+                }
+                if (bDismissed)
+                {
+                    evTable.WriteToFile(sInitialEventTable);
                 }
             }
             else 

@@ -58,9 +58,10 @@ namespace Events.Tests
         }
 
         /// <summary>
-        /// Once a modal loop shows a form of the named type, hands it to the action.
+        /// Once a modal loop shows a form of the named type, hands it to the action;
+        /// unless once, the same for every such form that shows after it.
         /// </summary>
-        public static void OnModal(string typeName, Action<Form> action)
+        public static Timer OnModal(string typeName, Action<Form> action, bool once = true)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -68,15 +69,16 @@ namespace Events.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.GetType().Name == typeName)
+                    if (form.Visible && form.GetType().Name == typeName)
                     {
-                        timer.Stop();
+                        timer.Enabled = !once;
                         action(form);
                         return;
                     }
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>

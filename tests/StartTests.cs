@@ -10,8 +10,9 @@ namespace Events.Tests
         [Fact]
         public void MainWindowListsTheEventsFileNamedInTheSettings()
         {
-            Helpers.SetEventsFile(Helpers.Event("Mum", new DateTime(1960, 12, 12), 5, 2, true, true),
-                Helpers.Event("Dentist", new DateTime(2030, 1, 25), 3, 0, false, false));
+            EventRecord dentist = Helpers.Event("Dentist", new DateTime(2030, 1, 25), 3, 0, false, false);
+            dentist.DismissDate = new DateTime(2030, 1, 23);
+            Helpers.SetEventsFile(Helpers.Event("Mum", new DateTime(1960, 12, 12), 5, 2, true, true), dentist);
             using (MainFrm frm = Helpers.OpenMainWindow())
             {
                 ListView list = Helpers.Field<ListView>(frm, "listEvents");
@@ -21,6 +22,7 @@ namespace Events.Tests
                 Assert.Equal("Mum", list.Items[1].Text);
                 Assert.EndsWith("Events.xml", frm.Text);
                 Assert.Equal("Dentist", Helpers.Field<MaskedTextBox>(frm, "txtTitle").Text.Trim());
+                Assert.StartsWith("Dismissed ", Helpers.Field<Label>(frm, "lblDaysNotification").Text);
             }
         }
 
