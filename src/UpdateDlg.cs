@@ -175,7 +175,7 @@ namespace Events
 			cancelButton.Text = "&Cancel";
 			progressBar.Visible = false;
 			// Messages
-			sourceURL = @"http://downloads.example/events/EventsVersion.xml";
+			sourceURL = Properties.Settings.Default.UpdateSite + "EventsVersion.xml";
 			notifyLabel.Text = "Checking for available updates.\n" +
 				"Please wait while connecting to the website...";
 
@@ -394,9 +394,9 @@ namespace Events
 				downloadButton.Focus();
 				this.Text = "Update Available";
 				// Setup for download
-				sourceURL = @"http://downloads.example/events/" + httpRef;
+				sourceURL = Properties.Settings.Default.UpdateSite + httpRef;
 				String personalDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-				destPath = personalDir + "\\" + httpRef;
+				destPath = Path.Combine(personalDir, httpRef);
 			}
 			else
 			{

@@ -58,10 +58,10 @@ namespace Events.Tests
         }
 
         /// <summary>
-        /// Once a modal loop shows a form of the named type, hands it to the action;
-        /// unless once, the same for every such form that shows after it.
+        /// Once a modal loop shows a form of the named type, and it is ready, hands it to the
+        /// action; unless once, the same for every such form that shows after it.
         /// </summary>
-        public static Timer OnModal(string typeName, Action<Form> action, bool once = true)
+        public static Timer OnModal(string typeName, Action<Form> action, bool once = true, Func<Form, bool> ready = null)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -69,7 +69,7 @@ namespace Events.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.Visible && form.GetType().Name == typeName)
+                    if (form.Visible && form.GetType().Name == typeName && (ready == null || ready(form)))
                     {
                         timer.Enabled = !once;
                         action(form);

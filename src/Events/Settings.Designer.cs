@@ -12,5 +12,14 @@ namespace Events.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://downloads.example/events/")]
+        public string UpdateSite {
+            get {
+                return ((string)(this["UpdateSite"]));
+            }
+        }
     }
 }
