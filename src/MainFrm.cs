@@ -617,6 +617,7 @@ namespace Events
                     {
                         SelectItem(0);
                     }
+                    UpdateTitle();
                 }
             }
         }
@@ -879,6 +880,7 @@ namespace Events
             }
             else
             {
+                ToolTip.Active = true;
                 ToolTip.ToolTipTitle = toolTipTitle;
                 ToolTip.Show(toolTipText, toolTipWindow, 5000);
             }

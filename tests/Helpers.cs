@@ -100,9 +100,9 @@ namespace Events.Tests
         }
 
         /// <summary>
-        /// Raises an event of a control through its protected On... method, as a user's action does.
+        /// Raises an event of a control or item through its protected On... method, as a user's action does.
         /// </summary>
-        public static void Raise(Control control, string method, EventArgs e)
+        public static void Raise(object control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
