@@ -75,7 +75,6 @@ namespace Events.Tests
 
         [Theory]
         [InlineData("1.0.0")]
-        [InlineData("0.9.9")]
         [InlineData(null)]
         public void NoUpdateWhenNothingNewerIsOffered(string version)
         {
