@@ -1161,7 +1161,7 @@ namespace Events
                         databaseChanged = true;
                     }
                     PopulateListView();
-                    SelectItem(currentRecordIdx);
+                    SelectItem(GetIndexInList(rec.Caption));
                 }
                 EditMode = false;
                 UpdateTitle();

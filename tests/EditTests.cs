@@ -81,24 +81,26 @@ namespace Events.Tests
         }
 
         [Fact]
-        public void EditChangesTheSelectedEventAndCancelLeavesIt()
+        public void EditChangesTheSelectedEventKeepsItSelectedAndCancelLeavesIt()
         {
             using (MainFrm frm = OpenWithEvents())
             {
                 ToolStripMenuItem edit = Helpers.Field<ToolStripMenuItem>(frm, "EventEditMenuItem");
                 edit.PerformClick();
-                Type(frm, "txtTitle", "Dentist");
+                Type(frm, "txtTitle", "Zoo visit");
                 Type(frm, "txtUpToPre", "9");
                 Helpers.Field<Button>(frm, "okButton").PerformClick();
-                EventRecord dentist = (EventRecord)Helpers.Field<ListView>(frm, "listEvents").Items[0].Tag;
-                Assert.Equal(9, dentist.DaysBefore);
+                Assert.Equal(new string[] { "Mum", "Zoo visit" }, Listed(frm));
+                EventRecord zoo = (EventRecord)Helpers.Field<ListView>(frm, "listEvents").Items[1].Tag;
+                Assert.Equal(9, zoo.DaysBefore);
+                Assert.Equal("Zoo visit", Helpers.Field<MaskedTextBox>(frm, "txtTitle").Text.Trim());
                 Assert.EndsWith("*", frm.Text);
 
                 edit.PerformClick();
                 Type(frm, "txtTitle", "Dentist Jones");
                 Helpers.Field<Button>(frm, "cancelButton").PerformClick();
-                Assert.Equal(new string[] { "Dentist", "Mum" }, Listed(frm));
-                Assert.Equal("Dentist", Helpers.Field<MaskedTextBox>(frm, "txtTitle").Text.Trim());
+                Assert.Equal(new string[] { "Mum", "Zoo visit" }, Listed(frm));
+                Assert.Equal("Zoo visit", Helpers.Field<MaskedTextBox>(frm, "txtTitle").Text.Trim());
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Events.Tests
@@ -24,6 +25,23 @@ namespace Events.Tests
                 Assert.Equal("Dentist", Helpers.Field<MaskedTextBox>(frm, "txtTitle").Text.Trim());
                 Assert.StartsWith("Dismissed ", Helpers.Field<Label>(frm, "lblDaysNotification").Text);
             }
+        }
+
+        [Fact]
+        public void WithNoSettingsTheEventsFileInTheDocumentsFolderIsListed()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\Cyvovo\\Events", false);
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Events.xml");
+            EventDb db = new EventDb();
+            db.Add(Helpers.Event("Mum", new DateTime(1960, 12, 12), 5, 2, true, true));
+            Assert.True(db.WriteToFile(path));
+            using (Helpers.OnModal("MessageBoxForm", box => Helpers.Click(box, "OK")))
+            using (Helpers.OnModal("DialogForm", dlg => Helpers.Click(dlg, "Cancel")))
+            using (MainFrm frm = Helpers.OpenMainWindow())
+            {
+                Assert.Equal("Mum", Helpers.Field<ListView>(frm, "listEvents").Items[0].Text);
+            }
+            File.Delete(path);
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace Events
       {
         this.painWidth[i] = defPainWidth[i];
       }
-      workDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+      workDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar;
       dbFileName = defDbFileName;
       sortType = defSortType;
     }
