@@ -13,21 +13,21 @@ namespace Events
             DateTime d;
             int year;
             d = Today; year = d.Year;
-            DateTime compYear = new DateTime(year, current.Month, current.Day, 0, 0, 0);
+            DateTime compYear = new DateTime(year, current.Month, 1, 0, 0, 0).AddDays(current.Day - 1);
             TimeSpan diff = compYear.Subtract(Today);
             int days = diff.Days;
             if (0 < days)
             {
                 daysBefore = days;
                 d = Today;
-                DateTime last = new DateTime((d.Year - 1), compYear.Month, compYear.Day, 0, 0, 0);
+                DateTime last = new DateTime((d.Year - 1), current.Month, 1, 0, 0, 0).AddDays(current.Day - 1);
                 TimeSpan diffLast = Today.Subtract(last);
                 daysAfter = diffLast.Days;
             }
             else if (0 > days)
             {
 				daysAfter = -days;
-                DateTime next = new DateTime((year = year + 1), compYear.Month, compYear.Day, 0, 0, 0);
+                DateTime next = new DateTime((year = year + 1), current.Month, 1, 0, 0, 0).AddDays(current.Day - 1);
                 TimeSpan diffNext = next.Subtract(Today);
                 daysBefore = diffNext.Days;
             }
@@ -69,9 +69,9 @@ namespace Events
 				int daysBefore, daysAfter;
 				int year = GetDaysBeforeAfter(d, out daysBefore, out daysAfter);
 				if ((daysBefore > currentEvent.DaysBefore) && ((daysAfter < daysBefore) || (daysAfter <= currentEvent.DaysAfter)))
-					compYear = new DateTime(year-1, d.Month, d.Day, 0, 0, 0);
+					compYear = new DateTime(year-1, d.Month, 1, 0, 0, 0).AddDays(d.Day - 1);
 				else
-					compYear = new DateTime(year, d.Month, d.Day);
+					compYear = new DateTime(year, d.Month, 1).AddDays(d.Day - 1);
 			}
 			else compYear = d;
 			warningDate = compYear.Subtract(new TimeSpan(currentEvent.DaysBefore, 0, 0, 0)); 

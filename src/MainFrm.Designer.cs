@@ -918,7 +918,7 @@ namespace Events
             this.MinimumSize = new System.Drawing.Size(329, 360);
             this.Name = "MainFrm";
             this.Text = "Events";
-            this.TransparencyKey = System.Drawing.Color.White;
+            this.TransparencyKey = System.Drawing.Color.Empty;
             this.Load += new System.EventHandler(this.MainFrm_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainFrm_FormClosing);
             this.menuStrip.ResumeLayout(false);

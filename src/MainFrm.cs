@@ -35,14 +35,8 @@ namespace Events
                         String dtStringY = listviewY.SubItems[1].Text;
                         DateTime dtX, dtY;
 
-                        if (dtString.Length >= 10 && dtStringY.Length >= 10)
+                        if (DateTime.TryParse(dtString, out dtX) && DateTime.TryParse(dtStringY, out dtY))
                         {
-                            dtX = new DateTime(Convert.ToInt32(dtString.Substring(6)),
-                                Convert.ToInt32(dtString.Substring(3, 2)),
-                                Convert.ToInt32(dtString.Substring(0, 2)), 0, 0, 0);
-                            dtY = new DateTime(Convert.ToInt32(dtStringY.Substring(6)),
-                                Convert.ToInt32(dtStringY.Substring(3, 2)),
-                                Convert.ToInt32(dtStringY.Substring(0, 2)), 0, 0, 0);
                             CompareResult = dtX.CompareTo(dtY);
                         }
                         else

@@ -70,6 +70,19 @@ namespace Events.Tests
         }
 
         [Fact]
+        public void LeapDayEventIsCountedAndNotifiedInEveryYear()
+        {
+            EventRecord rec = Helpers.Event("Leap", new DateTime(2000, 2, 29), 400, 0, true, true);
+            List<string> said = new List<string>();
+            using (ReadNotices(said))
+            {
+                rec.Notify();
+            }
+            Assert.StartsWith("Leap is ", Assert.Single(said));
+            Assert.Matches("^([0-9]+ days to go|tomorrow|today)$", Globals.GetDaysWarning(rec));
+        }
+
+        [Fact]
         public void CheckEventsShowsTheDueNoticesAndKeepsTheDismissal()
         {
             Helpers.SetEventsFile(Helpers.Event("Soon", Globals.Today.AddDays(2), 3, 0, false, false),

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -126,23 +128,34 @@ namespace Events.Tests
             }
         }
 
-        [Fact]
-        public void HeadersSortByNameOrDayFirstDateAndAgainInReverse()
+        [Theory]
+        [InlineData("en-GB")]
+        [InlineData("en-US")]
+        public void HeadersSortByNameOrDateInTheUsersFormatAndAgainInReverse(string culture)
         {
-            Helpers.SetEventsFile(Helpers.Event("A", new DateTime(2000, 1, 13), 0, 0, false, false),
-                Helpers.Event("B", new DateTime(1999, 12, 2), 0, 0, false, false),
-                Helpers.Event("C", new DateTime(2000, 6, 5), 0, 0, false, false));
-            using (MainFrm frm = Helpers.OpenMainWindow())
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
             {
-                ListView list = Helpers.Field<ListView>(frm, "listEvents");
-                Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
-                Assert.Equal(new string[] { "B", "A", "C" }, Listed(frm));
-                Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
-                Assert.Equal(new string[] { "C", "A", "B" }, Listed(frm));
-                Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(0));
-                Assert.Equal(new string[] { "A", "B", "C" }, Listed(frm));
-                Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(0));
-                Assert.Equal(new string[] { "C", "B", "A" }, Listed(frm));
+                Helpers.SetEventsFile(Helpers.Event("A", new DateTime(2000, 1, 13), 0, 0, false, false),
+                    Helpers.Event("B", new DateTime(1999, 12, 2), 0, 0, false, false),
+                    Helpers.Event("C", new DateTime(2000, 6, 5), 0, 0, false, false));
+                using (MainFrm frm = Helpers.OpenMainWindow())
+                {
+                    ListView list = Helpers.Field<ListView>(frm, "listEvents");
+                    Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
+                    Assert.Equal(new string[] { "B", "A", "C" }, Listed(frm));
+                    Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
+                    Assert.Equal(new string[] { "C", "A", "B" }, Listed(frm));
+                    Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(0));
+                    Assert.Equal(new string[] { "A", "B", "C" }, Listed(frm));
+                    Helpers.Raise(list, "OnColumnClick", new ColumnClickEventArgs(0));
+                    Assert.Equal(new string[] { "C", "B", "A" }, Listed(frm));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
             }
         }
 

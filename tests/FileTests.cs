@@ -91,6 +91,7 @@ namespace Events.Tests
             string path = Helpers.SetEventsFile(Helpers.Event("Mum", new DateTime(1960, 12, 12), 5, 2, true, true));
             MainFrm frm = Helpers.OpenMainWindow();
             frm.Size = new Size(600, 450);
+            Helpers.Field<ListView>(frm, "listEvents").Columns[0].Width = 200;
             Helpers.Raise(Helpers.Field<ListView>(frm, "listEvents"), "OnColumnClick", new ColumnClickEventArgs(1));
             frm.Close();
 
@@ -99,6 +100,9 @@ namespace Events.Tests
             Assert.Equal(path, conf.WorkDir + conf.DbFileName);
             Assert.Equal("DateAscending", conf.SortType);
             Assert.Equal(new Size(600, 450), conf.DlgSize);
+            Assert.Equal(200, conf.ListViewColumnWidth[0]);
+            conf.SetDefault();
+            Assert.Equal(new int[] { 150, 75 }, conf.ListViewColumnWidth);
         }
     }
 }

@@ -371,7 +371,7 @@ namespace Events
     /// </summary>
     static bool LoadIntVector(RegistryKey key, out int[] vector, int[] defaultVector)
     {
-      vector = defaultVector;
+      vector = (int[])defaultVector.Clone();
 
       try
       {
