@@ -304,7 +304,7 @@ namespace Events
                 iYear = Globals.GetDaysBeforeAfter(this.eventDate, out iDaysBefore, out iDaysAfter);
                 if (iDaysBefore <= this.daysBefore)
                 {
-                    dueDate = new DateTime(iYear, this.eventDate.Month, 1).AddDays(this.eventDate.Day - 1);
+                    dueDate = Globals.DateInYear(iYear, this.eventDate);
                     ntyDate = dueDate;
                     dueCheck = dueDate.Subtract(new TimeSpan(this.daysBefore, 0, 0, 0));   // before a date not after
                     if (dueCheck.CompareTo(this.dismissDate) > 0)
@@ -324,7 +324,7 @@ namespace Events
                 }
                 else if (iDaysAfter <= this.daysAfter)
                 {
-                    dueDate = new DateTime(iYear - 1, this.eventDate.Month, 1).AddDays(this.eventDate.Day - 1);
+                    dueDate = Globals.DateInYear(iYear - 1, this.eventDate);
                     ntyDate = dueDate;
                     dueCheck = dueDate.Subtract(new TimeSpan(this.daysBefore, 0, 0, 0));
                     if (dueCheck.CompareTo(this.dismissDate) > 0)

@@ -8,26 +8,34 @@ namespace Events
     {
         private static DateTime _today = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
 
+        /// <summary>
+        /// DateInYear() - the date's day and month in the given year; 29 February falls on 1 March in other years.
+        /// </summary>
+        public static DateTime DateInYear(int year, DateTime date)
+        {
+            return new DateTime(year, date.Month, 1).AddDays(date.Day - 1);
+        }
+
         public static int GetDaysBeforeAfter(DateTime current, out int daysBefore, out int daysAfter)
         {
             DateTime d;
             int year;
             d = Today; year = d.Year;
-            DateTime compYear = new DateTime(year, current.Month, 1, 0, 0, 0).AddDays(current.Day - 1);
+            DateTime compYear = DateInYear(year, current);
             TimeSpan diff = compYear.Subtract(Today);
             int days = diff.Days;
             if (0 < days)
             {
                 daysBefore = days;
                 d = Today;
-                DateTime last = new DateTime((d.Year - 1), current.Month, 1, 0, 0, 0).AddDays(current.Day - 1);
+                DateTime last = DateInYear((d.Year - 1), current);
                 TimeSpan diffLast = Today.Subtract(last);
                 daysAfter = diffLast.Days;
             }
             else if (0 > days)
             {
 				daysAfter = -days;
-                DateTime next = new DateTime((year = year + 1), current.Month, 1, 0, 0, 0).AddDays(current.Day - 1);
+                DateTime next = DateInYear((year = year + 1), current);
                 TimeSpan diffNext = next.Subtract(Today);
                 daysBefore = diffNext.Days;
             }
@@ -69,9 +77,9 @@ namespace Events
 				int daysBefore, daysAfter;
 				int year = GetDaysBeforeAfter(d, out daysBefore, out daysAfter);
 				if ((daysBefore > currentEvent.DaysBefore) && ((daysAfter < daysBefore) || (daysAfter <= currentEvent.DaysAfter)))
-					compYear = new DateTime(year-1, d.Month, 1, 0, 0, 0).AddDays(d.Day - 1);
+					compYear = DateInYear(year-1, d);
 				else
-					compYear = new DateTime(year, d.Month, 1).AddDays(d.Day - 1);
+					compYear = DateInYear(year, d);
 			}
 			else compYear = d;
 			warningDate = compYear.Subtract(new TimeSpan(currentEvent.DaysBefore, 0, 0, 0)); 
