@@ -18,17 +18,14 @@ namespace Events
 
         public static int GetDaysBeforeAfter(DateTime current, out int daysBefore, out int daysAfter)
         {
-            DateTime d;
-            int year;
-            d = Today; year = d.Year;
+            int year = Today.Year;
             DateTime compYear = DateInYear(year, current);
             TimeSpan diff = compYear.Subtract(Today);
             int days = diff.Days;
             if (0 < days)
             {
                 daysBefore = days;
-                d = Today;
-                DateTime last = DateInYear((d.Year - 1), current);
+                DateTime last = DateInYear(year - 1, current);
                 TimeSpan diffLast = Today.Subtract(last);
                 daysAfter = diffLast.Days;
             }

@@ -797,11 +797,7 @@ namespace Events
 
         private void listEvents_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            ColumnClickEventArgs e2;
-
-            e2 = e;
-
-            if (e2.Column == _lvwItemComparer.SortColumn)
+            if (e.Column == _lvwItemComparer.SortColumn)
             {
                 if (_lvwItemComparer.Order == SortOrder.Ascending)
                 {
@@ -814,7 +810,7 @@ namespace Events
             }
             else
             {
-                _lvwItemComparer.SortColumn = e2.Column;
+                _lvwItemComparer.SortColumn = e.Column;
                 _lvwItemComparer.Order = SortOrder.Ascending;
             }
             listEvents.Sort();

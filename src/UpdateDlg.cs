@@ -233,8 +233,6 @@ namespace Events
 					hwrequest.Credentials = CredentialCache.DefaultCredentials;
 					hwresponse = (HttpWebResponse)hwrequest.GetResponse();
 
-					long fileSize = hwresponse.ContentLength;
-
 					// Obtain the server response
 					strResponse = client.OpenRead(sourceURL);
 					strResponse.ReadTimeout = httpTimeOut;

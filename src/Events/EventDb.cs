@@ -224,7 +224,7 @@ namespace Events
         // Then add root element
         XmlElement root = file.CreateElement("EventTable");
         // And then add attributes for the XML namespace
-        XmlAttribute xmlAttr = file.CreateAttribute("xmlns", "http://www.w3.org/2000/xmlns/"); ;
+        XmlAttribute xmlAttr = file.CreateAttribute("xmlns", "http://www.w3.org/2000/xmlns/");
         xmlAttr.Value = "http://www.selbera.example/namespace";
         root.Attributes.Append(xmlAttr);
         xmlAttr = file.CreateAttribute("xmlns", "xsi", "http://www.w3.org/2000/xmlns/");

@@ -377,7 +377,7 @@ namespace Events
       {
         for (int i = 0; i < vector.Length; i++)
         {
-          vector[i] = (int)key.GetValue(((int)i).ToString(), defaultVector[i]);
+          vector[i] = (int)key.GetValue(i.ToString(), defaultVector[i]);
         }
       }
       catch (Exception ex)
@@ -482,7 +482,7 @@ namespace Events
       {
         for (int i = 0; i < vector.Length; i++)
         {
-          key.SetValue(((int)i).ToString(), vector[i], RegistryValueKind.DWord);
+          key.SetValue(i.ToString(), vector[i], RegistryValueKind.DWord);
         }
       }
       catch (Exception ex)
