@@ -491,33 +491,33 @@ namespace Events
                 attr.Value = "http://www.sample-host.example/namespace";
                 root.Attributes.Append(attr);
 
-                XmlElement xEvCaption = xDoc.CreateElement("EventCaption");
-                xEvCaption.InnerText = this.Caption;
-                root.AppendChild(xEvCaption);
+                XmlElement xEvElement = xDoc.CreateElement("EventCaption");
+                xEvElement.InnerText = this.Caption;
+                root.AppendChild(xEvElement);
 
-                xEvCaption = xDoc.CreateElement("EventDate");
-                xEvCaption.InnerText = XmlConvert.ToString(this.Date, "yyyy-MM-dd");
-                root.AppendChild(xEvCaption);
+                xEvElement = xDoc.CreateElement("EventDate");
+                xEvElement.InnerText = XmlConvert.ToString(this.Date, "yyyy-MM-dd");
+                root.AppendChild(xEvElement);
 
-                xEvCaption = xDoc.CreateElement("DaysBefore");
-                xEvCaption.InnerText = XmlConvert.ToString(this.DaysBefore);
-                root.AppendChild(xEvCaption);
+                xEvElement = xDoc.CreateElement("DaysBefore");
+                xEvElement.InnerText = XmlConvert.ToString(this.DaysBefore);
+                root.AppendChild(xEvElement);
 
-                xEvCaption = xDoc.CreateElement("DaysAfter");
-                xEvCaption.InnerText = XmlConvert.ToString(this.DaysAfter);
-                root.AppendChild(xEvCaption);
+                xEvElement = xDoc.CreateElement("DaysAfter");
+                xEvElement.InnerText = XmlConvert.ToString(this.DaysAfter);
+                root.AppendChild(xEvElement);
 
-                xEvCaption = xDoc.CreateElement("IsPerpetual");
-                xEvCaption.InnerText = XmlConvert.ToString(this.Perpetual);
-                root.AppendChild(xEvCaption);
+                xEvElement = xDoc.CreateElement("IsPerpetual");
+                xEvElement.InnerText = XmlConvert.ToString(this.Perpetual);
+                root.AppendChild(xEvElement);
 
-                xEvCaption = xDoc.CreateElement("IsBirthday");
-                xEvCaption.InnerText = XmlConvert.ToString(this.Anniversary);
-                root.AppendChild(xEvCaption);
+                xEvElement = xDoc.CreateElement("IsBirthday");
+                xEvElement.InnerText = XmlConvert.ToString(this.Anniversary);
+                root.AppendChild(xEvElement);
 
-                xEvCaption = xDoc.CreateElement("DismissDate");
-                xEvCaption.InnerText = XmlConvert.ToString(this.DismissDate, "yyyy-MM-dd");
-                root.AppendChild(xEvCaption);
+                xEvElement = xDoc.CreateElement("DismissDate");
+                xEvElement.InnerText = XmlConvert.ToString(this.DismissDate, "yyyy-MM-dd");
+                root.AppendChild(xEvElement);
             }
             catch (Exception)
             {

@@ -42,7 +42,7 @@ namespace Events
         private ColumnHeader columnDate;
         private Label lblTitle;
         private Label lblUpToPost;
-        private Label llblUpToPre;
+        private Label lblUpToPre;
         private Label lblDaysNotification;
         private Label lblEventIs;
         private Label lblWarnMe;
@@ -151,7 +151,7 @@ namespace Events
             this.lblUpToPost = new System.Windows.Forms.Label();
             this.lblDaysAfter = new System.Windows.Forms.Label();
             this.lblDaysBefore = new System.Windows.Forms.Label();
-            this.llblUpToPre = new System.Windows.Forms.Label();
+            this.lblUpToPre = new System.Windows.Forms.Label();
             this.lblDaysNotification = new System.Windows.Forms.Label();
             this.lblEventIs = new System.Windows.Forms.Label();
             this.lblWarnMe = new System.Windows.Forms.Label();
@@ -727,7 +727,7 @@ namespace Events
             this.splitContainer1.Panel2.Controls.Add(this.lblUpToPost);
             this.splitContainer1.Panel2.Controls.Add(this.lblDaysAfter);
             this.splitContainer1.Panel2.Controls.Add(this.lblDaysBefore);
-            this.splitContainer1.Panel2.Controls.Add(this.llblUpToPre);
+            this.splitContainer1.Panel2.Controls.Add(this.lblUpToPre);
             this.splitContainer1.Panel2.Controls.Add(this.lblDaysNotification);
             this.splitContainer1.Panel2.Controls.Add(this.lblEventIs);
             this.splitContainer1.Panel2.Controls.Add(this.lblWarnMe);
@@ -850,14 +850,14 @@ namespace Events
             this.lblDaysBefore.TabIndex = 0;
             this.lblDaysBefore.Text = "days before the event";
             // 
-            // llblUpToPre
+            // lblUpToPre
             // 
-            this.llblUpToPre.Location = new System.Drawing.Point(11, 111);
-            this.llblUpToPre.Name = "llblUpToPre";
-            this.llblUpToPre.Size = new System.Drawing.Size(63, 15);
-            this.llblUpToPre.TabIndex = 0;
-            this.llblUpToPre.Text = "up to";
-            this.llblUpToPre.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            this.lblUpToPre.Location = new System.Drawing.Point(11, 111);
+            this.lblUpToPre.Name = "lblUpToPre";
+            this.lblUpToPre.Size = new System.Drawing.Size(63, 15);
+            this.lblUpToPre.TabIndex = 0;
+            this.lblUpToPre.Text = "up to";
+            this.lblUpToPre.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // lblDaysNotification
             // 

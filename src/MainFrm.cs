@@ -31,11 +31,11 @@ namespace Events
                 {
                     if (ColumnToSort == 1)
                     {
-                        String dtString = listviewX.SubItems[1].Text;
+                        String dtStringX = listviewX.SubItems[1].Text;
                         String dtStringY = listviewY.SubItems[1].Text;
                         DateTime dtX, dtY;
 
-                        if (DateTime.TryParse(dtString, out dtX) && DateTime.TryParse(dtStringY, out dtY))
+                        if (DateTime.TryParse(dtStringX, out dtX) && DateTime.TryParse(dtStringY, out dtY))
                         {
                             CompareResult = dtX.CompareTo(dtY);
                         }

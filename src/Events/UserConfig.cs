@@ -34,7 +34,7 @@ namespace Events
       {
         this.listViewColumnWidth[i] = defListViewColumnWidth[i];
       }
-      for (int i = 0; i < defListViewColumnWidth.Length; i++)
+      for (int i = 0; i < defPainWidth.Length; i++)
       {
         this.painWidth[i] = defPainWidth[i];
       }
