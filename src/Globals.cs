@@ -6,8 +6,6 @@ namespace Events
 {
     internal class Globals
     {
-        private static DateTime _today = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-
         /// <summary>
         /// DateInYear() - the date's day and month in the given year; 29 February falls on 1 March in other years.
         /// </summary>
@@ -45,7 +43,7 @@ namespace Events
 
 		public static DateTime Today 
 		{ 
-			get { return _today; } 
+			get { return DateTime.Today; } 
 		}
 
 		private static string DiffDaysToString(int diff)

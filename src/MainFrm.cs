@@ -161,6 +161,7 @@ namespace Events
                     FileOpenMenuItem.Enabled = false;
                     FileSaveMenuItem.Enabled = false;
                     FileSaveAsMenuItem.Enabled = false;
+                    FileExportMenuItem.Enabled = false;
                     FileExitMenuItem.Enabled = false;
                     EventNewMenuItem.Enabled = false;
                     EventEditMenuItem.Enabled = false;
@@ -188,6 +189,7 @@ namespace Events
                     FileOpenMenuItem.Enabled = true;
                     FileSaveMenuItem.Enabled = true;
                     FileSaveAsMenuItem.Enabled = true;
+                    FileExportMenuItem.Enabled = true;
                     FileExitMenuItem.Enabled = true;
                     EventNewMenuItem.Enabled = true;
                     EventEditMenuItem.Enabled = true;
@@ -310,7 +312,7 @@ namespace Events
             }
             else
             {
-                String message = String.Format("There were some errors while writing the databse to\n'{0}'", fileName);
+                String message = String.Format("There were some errors while writing the databse to\n'{0}'", fileFullPath);
                 MessageBox.Show(message, "File Save Fail", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
@@ -881,7 +883,7 @@ namespace Events
                 UpdateDaysWarning(rec);
                 if ((!newRecord) && (currentRecordIdx >= 0))
                 {
-                    eventChanged = db[currentRecordIdx].IsSame(rec);
+                    eventChanged = !((EventRecord)listEvents.Items[currentRecordIdx].Tag).IsSame(rec);
                 }
             }
             okButton.Enabled = controlsValid;

@@ -298,11 +298,11 @@ namespace Events
 					versionInfo.Load(versionStream);
 					// Find root element
 					System.Xml.XmlNode root = versionInfo.FirstChild;
-					do
+					while (root.Name != "EventsVersion")
 					{
 						System.Console.WriteLine("tag name: {0}", root.Name);
 						root = root.NextSibling; 
-					} while (root.Name != "EventsVersion");
+					}
 
 					System.Xml.XmlNodeList currentVersion = root.ChildNodes;
 					foreach (System.Xml.XmlNode n in currentVersion)
@@ -401,7 +401,7 @@ namespace Events
 				// visually tell the user that no newer version was found
 				this.Text = "Update Unvailable";
 				cancelButton.Text = "&Close";
-				notifyLabel.Text = "No new updates available.";
+				notifyLabel.Text = (e.Result == null) ? "Failed to check for updates!" : "No new updates available.";
 			}
 
 		}
@@ -446,7 +446,7 @@ namespace Events
 						bwTemp.Write(downBuffer);
 
 						// Update progress here
-						iCurrent = Convert.ToInt32((strLocal.Length * 100) / fileSize);
+						iCurrent = (fileSize > 0) ? Convert.ToInt32((strLocal.Length * 100) / fileSize) : 0;
 						if (iCurrent > iProgress)
 						{
 							System.Console.WriteLine("Downladed {0} of {1}\n", strLocal.Length / 1024, fileSize / 1024);
@@ -475,6 +475,7 @@ namespace Events
 					{
 						e.Cancel = true;
 						success = false;
+						File.Delete(destPath);
 					}
 				}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -48,6 +49,21 @@ namespace Events.Tests
                 Assert.Equal("15/12/1940", Helpers.Field<ListView>(frm, "listEvents").Items[1].SubItems[1].Text);
                 Assert.Equal("Gran", Helpers.Field<MaskedTextBox>(frm, "txtTitle").Text.Trim());
                 Assert.EndsWith("*", frm.Text);
+            }
+        }
+
+        [Fact]
+        public void CtrlXWhileEditingIsLeftToTheEditBox()
+        {
+            using (MainFrm frm = OpenWithEvents())
+            {
+                Helpers.Field<ToolStripMenuItem>(frm, "EventNewMenuItem").PerformClick();
+                Control title = Helpers.Field<Control>(frm, "txtTitle");
+                object[] key = { Message.Create(title.Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero), Keys.Control | Keys.X };
+                using (Helpers.OnModal("DialogForm", dlg => Helpers.Click(dlg, "Cancel")))
+                {
+                    Assert.False((bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(title, key));
+                }
             }
         }
 

@@ -32,6 +32,16 @@ namespace Events.Tests
             Assert.False(read[1].Anniversary);
         }
 
+        [Fact]
+        public void OpenReadsATableWithNothingBeforeIt()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<EventTable><EventEntry><EventCaption>Mum</EventCaption><EventDate>1960-12-12</EventDate></EventEntry></EventTable>");
+            EventDb db = new EventDb();
+            Assert.True(db.LoadFromFile(path));
+            Assert.Equal("Mum", db[0].Caption);
+        }
+
         [Theory]
         [InlineData("this is not XML")]
         [InlineData("<?xml version='1.0'?><Other><EventEntry/></Other>")]
@@ -71,6 +81,25 @@ namespace Events.Tests
             EventDb db = new EventDb();
             Assert.True(db.LoadFromFile(saved));
             Assert.Equal("Mum", db[0].Caption);
+        }
+
+        [Fact]
+        public void SaveAsFailureNamesThePathThatFailed()
+        {
+            Helpers.SetEventsFile(Helpers.Event("Mum", new DateTime(1960, 12, 12), 5, 2, true, true));
+            string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "New.xml");
+            string said = "";
+            using (MainFrm frm = Helpers.OpenMainWindow())
+            {
+                Helpers.OnFileDialog(saved, "Save");
+                Helpers.OnModal("MessageBoxForm", delegate (Form box)
+                {
+                    said = Helpers.Field<string>(box, "msgbox_text");
+                    Helpers.Click(box, "OK");
+                });
+                Helpers.Field<ToolStripMenuItem>(frm, "FileSaveAsMenuItem").PerformClick();
+            }
+            Assert.Equal("There were some errors while writing the databse to\n'" + saved + "'", said);
         }
 
         [Fact]

@@ -108,18 +108,20 @@ namespace Events.Tests
         }
 
         /// <summary>
-        /// Clicks the button whose text, without its '&amp;', is given.
+        /// Clicks the shown button whose text, without its '&amp;', is given; with no such button, closes
+        /// the form, so that the test fails and does not hang.
         /// </summary>
         public static void Click(Form form, string text)
         {
             foreach (Control c in form.Controls)
             {
-                if (c is Button && c.Text.Replace("&", "") == text)
+                if (c is Button && c.Visible && c.Text.Replace("&", "") == text)
                 {
                     ((Button)c).PerformClick();
                     return;
                 }
             }
+            form.Close();
         }
     }
 }

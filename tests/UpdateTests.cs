@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -15,7 +16,7 @@ namespace Events.Tests
         /// Points the UpdateSite setting at a free port on 127.0.0.1 and, unless version is null,
         /// serves there an EventsVersion.xml offering that version and the package it names.
         /// </summary>
-        static HttpListener Site(string version)
+        static HttpListener Site(string version, string declaration = "<?xml version='1.0'?>")
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -33,7 +34,7 @@ namespace Events.Tests
                     {
                         HttpListenerContext ctx = site.GetContext();
                         byte[] body = Encoding.UTF8.GetBytes(ctx.Request.Url.AbsolutePath != "/EventsVersion.xml" ? "setup" :
-                            "<?xml version='1.0'?><EventsVersion><Current href=\"EventsSetup.exe\">" + version + "</Current></EventsVersion>");
+                            declaration + "<EventsVersion><Current href=\"EventsSetup.exe\">" + version + "</Current></EventsVersion>");
                         ctx.Response.ContentLength64 = body.Length;
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
                         ctx.Response.Close();
@@ -58,14 +59,16 @@ namespace Events.Tests
             return said;
         }
 
-        [Fact]
-        public void NewerVersionIsOfferedAndDownloaded()
+        [Theory]
+        [InlineData("<?xml version='1.0'?>")]
+        [InlineData("")]
+        public void NewerVersionIsOfferedAndDownloaded(string declaration)
         {
             string package = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EventsSetup.exe");
             File.Delete(package);
             using (UpdateDlg upd = new UpdateDlg())
             {
-                Site("1.1.0");
+                Site("1.1.0", declaration);
                 Assert.StartsWith("A new version (1.1.0) is available", Check(upd, "Update"));
                 Assert.True(upd.UpdateVersion);
                 Assert.Equal(package, upd.DestPath);
@@ -73,15 +76,37 @@ namespace Events.Tests
             Assert.Equal("setup", File.ReadAllText(package));
         }
 
+        [Fact]
+        public void CancelledDownloadLeavesNoPackage()
+        {
+            string package = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EventsSetup.exe");
+            Site("1.1.0");
+            using (UpdateDlg upd = new UpdateDlg())
+            {
+                Helpers.OnModal("UpdateDlg", delegate (Form dlg)
+                {
+                    Helpers.Click(dlg, "Update");
+                    Helpers.Click(dlg, "Cancel");
+                }, true, dlg => dlg.Text == "Update Available");
+                upd.ShowDialog();
+                while (Helpers.Field<BackgroundWorker>(upd, "backgroundDownload").IsBusy)
+                {
+                    Application.DoEvents();
+                }
+                Assert.False(upd.UpdateVersion);
+            }
+            Assert.False(File.Exists(package));
+        }
+
         [Theory]
-        [InlineData("1.0.0")]
-        [InlineData(null)]
-        public void NoUpdateWhenNothingNewerIsOffered(string version)
+        [InlineData("1.0.0", "No new updates available.")]
+        [InlineData(null, "Failed to check for updates!")]
+        public void NoUpdateWhenNothingNewerIsOffered(string version, string said)
         {
             Site(version);
             using (UpdateDlg upd = new UpdateDlg())
             {
-                Assert.Equal("No new updates available.", Check(upd, "Close"));
+                Assert.Equal(said, Check(upd, "Close"));
                 Assert.False(upd.UpdateVersion);
             }
         }

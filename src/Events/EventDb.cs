@@ -267,14 +267,14 @@ namespace Events
       {
         db.Load(filePath);
         dbTable = db.FirstChild;
-        do
+        while (dbTable.Name != "EventTable")
         {
           // skip the nodes preceding the table
           string tag = dbTable.Name;
           Console.WriteLine("tag name: {0}", tag);
 
           dbTable = dbTable.NextSibling;
-        } while (dbTable.Name != "EventTable");
+        }
       }
       catch (Exception ex)
       {
