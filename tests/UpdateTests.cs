@@ -13,6 +13,11 @@ namespace Events.Tests
     public class UpdateTests
     {
         /// <summary>
+        /// Where the dialog downloads the package that the test site names.
+        /// </summary>
+        static readonly string package = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EventsSetup.exe");
+
+        /// <summary>
         /// Points the UpdateSite setting at a free port on 127.0.0.1 and, unless version is null,
         /// serves there an EventsVersion.xml offering that version and the package it names.
         /// </summary>
@@ -64,7 +69,6 @@ namespace Events.Tests
         [InlineData("")]
         public void NewerVersionIsOfferedAndDownloaded(string declaration)
         {
-            string package = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EventsSetup.exe");
             File.Delete(package);
             using (UpdateDlg upd = new UpdateDlg())
             {
@@ -79,7 +83,6 @@ namespace Events.Tests
         [Fact]
         public void CancelledDownloadLeavesNoPackage()
         {
-            string package = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EventsSetup.exe");
             Site("1.1.0");
             using (UpdateDlg upd = new UpdateDlg())
             {
